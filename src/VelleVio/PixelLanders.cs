@@ -502,6 +502,15 @@ namespace VelleVio
                     }
                 }
 
+                //Switching to full screen and back
+                if (keyboardState.IsKeyDown(Keys.F11))
+                {
+                    if (fullScreenWatch.ElapsedMilliseconds > 150)
+                    {
+                        ToggleFullScreen();
+                    }
+                }
+
                 // Panning speed grows with zoom, so at scale 3 each held key moves 12 pixels per
                 // frame.
                 int speed = scale * 4;
@@ -613,8 +622,9 @@ namespace VelleVio
                 //Back to the Menu
                 if (keyboardState.IsKeyDown(Keys.Space) && lastKeybordState.IsKeyUp(Keys.Space) || mouseState.LeftButton == ButtonState.Pressed && lastMouseState.LeftButton == ButtonState.Released)
                 {
-                    // Going from pause to the menu saves endHighscore. That value is set only in
-                    // the game-over branch and is reset to 0 by GameReset(true).
+                    // Going from pause to the menu saves the run's current score, as the game-over
+                    // branch does.
+                    endHighscore = (int)currentScore;
                     DataSavingClass.SaveHighScore(currentPlayer, highScoresFilename, specificFolder, endHighscore);
                     GameReset(true);
                 }
@@ -1074,6 +1084,7 @@ namespace VelleVio
         {
             //Get a new menu sceene
             mainMenuBackground = random.Next(1, 4);
+            menuBack = Content.Load<Texture2D>("Images/Menu/Menu" + mainMenuBackground);
 
             //Go back to the menu
             myGameState = GameStates.Menu;
@@ -1101,6 +1112,9 @@ namespace VelleVio
             amountLuxuryHome = 0;
             containorBuildingCounter = 0;
 
+            // The next-island path starts the goal counter at 0; a full reset sets it to 1 below.
+            highscoreCounter = 0;
+
             // This block only runs for a full reset, back to the start of a run.
             if (resetHigshcore == true)
             {
@@ -1120,10 +1134,6 @@ namespace VelleVio
             mainTileCounter = 0;
             stoneTileCounter = 0;
             mountainTileCounter = 0;
-
-            // This runs on both paths, so highscoreCounter ends at 0 here even after the block
-            // above sets it to 1.
-            highscoreCounter = 0;
 
             buildingContainorArray = null;
             buildingPositionInContainor = null;
@@ -1348,9 +1358,9 @@ namespace VelleVio
                 //Mine
                 case 13:
                     // Mines need a big home, and they are rejected while (mountain tiles / 8) -
-                    // mines is greater than 1. With 40 mountain tiles this gives 5, so mines are
-                    // refused until 4 exist.
-                    if (amountBigHome == 0 || (((mountainTileCounter / 8) - amountMine) > 1))
+                    // mines is less than 1. With 40 mountain tiles this gives 5, so up to 5 mines
+                    // are allowed, and none on an island without mountains.
+                    if (amountBigHome == 0 || (((mountainTileCounter / 8) - amountMine) < 1))
                     {
                         posNumber = CreateBuilding();
                     }
@@ -1520,23 +1530,23 @@ namespace VelleVio
             int pointX = (thisX - ((GraphicsDevice.Viewport.Width - (xYSizeOfATile * realArraySize)) / 2)) / xYSizeOfATile;
             int pointY = (mouseToY - ((GraphicsDevice.Viewport.Height - (xYSizeOfATile * realArraySize)) / 2)) / xYSizeOfATile;
 
-            // The start cell is clamped to 0..90 on both axes, so the lookup starts inside the
-            // terrain array even when the pointer is over open water or the edge of the screen.
+            // The start cell is clamped so that the whole footprint stays inside the terrain
+            // array, even when the pointer is over open water or the edge of the screen.
             if (pointX < 0)
             {
                 pointX = 0;
             }
-            if (pointX > 90)
+            if (pointX > gameWidthArray - width / 10)
             {
-                pointX = 90;
+                pointX = gameWidthArray - width / 10;
             }
             if (pointY < 0)
             {
                 pointY = 0;
             }
-            if (pointY > 90)
+            if (pointY > gameHeightArray - height / 10)
             {
-                pointY = 90;
+                pointY = gameHeightArray - height / 10;
             }
 
             // The footprint is sampled as (width / 10) by (height / 10) cells and stored column by
