@@ -11,7 +11,10 @@ namespace VelleVio.Tests
         static bool Place(Pixellanders game, int building, int terrain, int x = 700, int y = 475, int oddCell = 0, int oddValue = 0)
         {
             game.SetTerrain(terrain);
-            game.Get<int[,]>("backgroundTextureArray")[oddCell, oddCell] = oddCell > 0 ? oddValue : terrain;
+            if (oddCell > 0)
+            {
+                game.Get<int[,]>("backgroundTextureArray")[oddCell, oddCell] = oddValue;
+            }
             game.Set("realAmountofBuildings", 0);
             game.Set("currentSelectedBuilding", building);
             game.Set("isSomethingClicked", true);
