@@ -436,7 +436,7 @@ namespace DataRetrieval {
                     }
 
                 default:
-                    return building;
+                    return 0;
             }
         }
 

@@ -62,7 +62,7 @@ namespace DataSaving {
         public static HighScoreData LoadHighScores(string filename, string specificFolder) {
             HighScoreData data;
             FileStream file = File.Open(Path.Combine(specificFolder, filename),
-                                          FileMode.OpenOrCreate, FileAccess.Read);
+                                          FileMode.Open, FileAccess.Read);
 
             try {
                 XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
@@ -78,7 +78,7 @@ namespace DataSaving {
         public static string LoadNameData(string filename, string specificFolder) {
             CurrentSelectedName data;
             FileStream file = File.Open(Path.Combine(specificFolder, filename),
-                                         FileMode.OpenOrCreate, FileAccess.Read);
+                                         FileMode.Open, FileAccess.Read);
 
             try {
                 XmlSerializer serializer = new XmlSerializer(typeof(CurrentSelectedName));

@@ -9,15 +9,16 @@ namespace Nickname {
         /// <summary>
         /// Call once per frame, passing the previous frame's keyboard state and the same
         /// lastKeyPressed variable each time. A letter is added only when StringKeyPressed's result
-        /// changes, so holding a key types it once. Typing the same letter again needs a frame with
-        /// no letter down, which resets lastKeyPressed to "".
+        /// changes other than in case, so holding a key types it once, even when Shift is let go
+        /// first. Typing the same letter again needs a frame with no letter down, which resets
+        /// lastKeyPressed to "".
         /// </summary>
         public static void AddOrRemoveCharFromNickname(ref string currentPlayer, KeyboardState keyboardState, KeyboardState lastKeybordState, ref string lastKeyPressed) {
             List<string> currentPlayerAsListChars = ReadStringIntoList(currentPlayer);
             string lastKeyPressedLoop = StringKeyPressed(keyboardState);
             // Nothing is added while Backspace is held. Appending "" when no letter is down leaves
             // the name unchanged.
-            if(keyboardState.IsKeyUp(Keys.Back) && lastKeyPressed != lastKeyPressedLoop) {
+            if(keyboardState.IsKeyUp(Keys.Back) && !String.Equals(lastKeyPressed, lastKeyPressedLoop, StringComparison.OrdinalIgnoreCase)) {
                 currentPlayerAsListChars.Add(lastKeyPressedLoop);
             }
             // Only the frame in which Backspace goes down removes a character, so holding it

@@ -686,6 +686,16 @@ namespace VelleVio
             IslandCalculationClass.CalculateMainIslands(ref mainIslandsMatrix, gameWidthArray, gameHeightArray, ref firstIslandMain, ref secondIslandMain, ref thirdIslandMain, continuity);
 
 
+            //The render targets of the last island are released before new ones are made
+            backgroundColor?.Dispose();
+            nativeRenderTarget?.Dispose();
+            buildingContainor?.Dispose();
+            buildingsInTheContainor?.Dispose();
+            highscoreShowing?.Dispose();
+            gameButtons?.Dispose();
+            buildingAttachedToMouse?.Dispose();
+            gamePauseOrGameOver?.Dispose();
+
             //The rectangle is used for scalling up the game window for the scaly zoom!
             backgroundColor = new RenderTarget2D(GraphicsDevice, width * 2, height * 2);
             nativeRenderTarget = new RenderTarget2D(GraphicsDevice, width, height);
@@ -1112,8 +1122,9 @@ namespace VelleVio
             amountLuxuryHome = 0;
             containorBuildingCounter = 0;
 
-            // The next-island path starts the goal counter at 0; a full reset sets it to 1 below.
-            highscoreCounter = 0;
+            // Both paths start the goal counter at 1, so each island's goals step up from 6 as in
+            // a new game.
+            highscoreCounter = 1;
 
             // This block only runs for a full reset, back to the start of a run.
             if (resetHigshcore == true)
@@ -1972,8 +1983,8 @@ namespace VelleVio
                         }
                         else
                         {
-                            cWidth = (int)((double)cWidth * (double)(scale / cWidth));
                             cHeight = (int)((double)cHeight * (double)(scale / cWidth));
+                            cWidth = (int)((double)cWidth * (double)(scale / cWidth));
                         }
 
                         int cPosX = (iterator * i) - (cWidth / 2);

@@ -24,7 +24,11 @@ namespace VelleVio.Tests
             Assert.Equal("Syrebex", DataSavingClass.LoadNameData("NameData.xml", saves));
 
             DataSavingClass.SaveName("Ada", "NameData.xml", saves);
+            // A save with the table gone leaves no empty file behind, so the next start writes it anew.
+            File.Delete(Path.Combine(saves, "Highscores.xml"));
+            Assert.Throws<FileNotFoundException>(() => DataSavingClass.SaveHighScore("Ada", "Highscores.xml", saves, 10));
             GameHost.Run(game => Assert.Equal("Ada", game.Get<string>("currentPlayer")), folder);
+            Assert.Equal(5, DataSavingClass.LoadHighScores("Highscores.xml", saves).valueCount);
         }
 
         [Fact]
@@ -185,6 +189,13 @@ namespace VelleVio.Tests
                 Assert.Equal(56f, game.Get<float>("nextHighscore"));
                 Assert.Equal(4, game.TrayCount());
                 Assert.False(game.Get<bool>("canGoToNextIsland"));
+
+                // The first goal on the new island is raised by 6 and fills the tray once.
+                game.Set("currentScore", 56f);
+                game.Frame();
+                game.Frame();
+                Assert.Equal(62f, game.Get<float>("nextHighscore"));
+                Assert.Equal(7, game.TrayCount());
             });
         }
 

@@ -92,7 +92,8 @@ namespace VelleVio.Tests
             NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.C), none, ref last);
             NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.C), new KeyboardState(Keys.C), ref last);
             Assert.Equal("Abc", name);
-            NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.RightShift, Keys.C), new KeyboardState(Keys.C), ref last);
+            NicknameClass.AddOrRemoveCharFromNickname(ref name, none, new KeyboardState(Keys.C), ref last);
+            NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.RightShift, Keys.C), none, ref last);
             Assert.Equal("AbcC", name);
             NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.Back), none, ref last);
             NicknameClass.AddOrRemoveCharFromNickname(ref name, new KeyboardState(Keys.Back), new KeyboardState(Keys.Back), ref last);
