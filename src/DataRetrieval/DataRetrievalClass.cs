@@ -8,71 +8,54 @@ namespace DataRetrieval {
         /// at 2.
         /// </summary>
         public static int GetRadius(int currentSelectedBuilding, int xYSizeOfATile) {
-            int rectangleLineRadius;
             switch (currentSelectedBuilding) {
                 case 1:
-                    rectangleLineRadius = xYSizeOfATile * 6;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 6;
 
                 case 2:
-                    rectangleLineRadius = xYSizeOfATile * 5;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 5;
 
                 case 3:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 case 4:
-                    rectangleLineRadius = xYSizeOfATile * 12;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 12;
 
                 case 5:
-                    rectangleLineRadius = xYSizeOfATile * 14;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 14;
 
                 case 6:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 case 7:
-                    rectangleLineRadius = xYSizeOfATile * 10;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 10;
 
                 case 8:
-                    rectangleLineRadius = xYSizeOfATile * 14;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 14;
 
                 case 9:
-                    rectangleLineRadius = xYSizeOfATile * 6;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 6;
 
                 case 10:
-                    rectangleLineRadius = xYSizeOfATile * 12;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 12;
 
                 case 11:
-                    rectangleLineRadius = xYSizeOfATile * 3;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 3;
 
                 case 12:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 case 13:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 case 14:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 case 15:
-                    rectangleLineRadius = xYSizeOfATile * 2;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 2;
 
                 case 16:
-                    rectangleLineRadius = xYSizeOfATile * 8;
-                    return rectangleLineRadius;
+                    return xYSizeOfATile * 8;
 
                 // Unknown numbers, including 0 and negatives, get no radius rather than an
                 // exception.
@@ -573,20 +556,14 @@ namespace DataRetrieval {
         /// gets the default text.
         /// </summary>
         public static string GetPlacableText(int building) {
-            string text = "";
             switch (building) {
                 case 13:
-                    text = "Mountains";
-                    break;
+                    return "Mountains";
                 case 15:
-                    text = "Brightest Floor / Ground";
-                    break;
+                    return "Brightest Floor / Ground";
                 default:
-                    text = "Everything besides Water & Mountains";
-                    break;
+                    return "Everything besides Water & Mountains";
             }
-
-            return text;
         }
     }
 }

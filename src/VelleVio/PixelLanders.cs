@@ -737,7 +737,7 @@ namespace VelleVio
                     // Dividing the cell position by 9 stretches the noise so nearby cells get
                     // similar values. The result in roughly -1..1 is then scaled to about
                     // -100..100, so it can be compared with the tier thresholds.
-                    double xValue = perlinNoise.Evaluate(((double)i / (double)scaleSize), ((double)j / (double)scaleSize)) * 100;
+                    double xValue = perlinNoise.Evaluate((double)i / scaleSize, (double)j / scaleSize) * 100;
 
                     //Saves the calculated perlin noise into the textureArray
                     backgroundTextureArray[i, j] = ((int)xValue);
@@ -1019,7 +1019,7 @@ namespace VelleVio
                     // The picked building is taken out of the tray at once. A stack of one is
                     // removed by shifting every later slot left by one and clearing the last slot.
                     // A larger stack only loses one from its count.
-                    currentSelectedBuilding = (int)buildingContainorArray[i, 0];
+                    currentSelectedBuilding = buildingContainorArray[i, 0];
                     //Lowers the value by one and when it's zero, remove it from the array!
                     //Or change it!
                     if (buildingContainorArray[i, 1] == 1)
@@ -1042,9 +1042,7 @@ namespace VelleVio
                     }
                     else
                     {
-                        int value = buildingContainorArray[i, 1];
-                        value--;
-                        buildingContainorArray[i, 1] = value;
+                        buildingContainorArray[i, 1]--;
                     }
 
                     //Makes the changes final, so the array can be changed step by step into the correct apperance!
@@ -1189,9 +1187,7 @@ namespace VelleVio
                 if (ContainorClass.BuildingExistsInContainorArray(createdBuilding, ref posInArray, (i + containorBuildingCounter), buildingContainorArray))
                 {
                     //The value is changeged
-                    int value = buildingContainorArray[posInArray, 1];
-                    value++;
-                    buildingContainorArray[posInArray, 1] = value;
+                    buildingContainorArray[posInArray, 1]++;
                     containorCounterModifier++;
                 }
                 else
@@ -1533,12 +1529,10 @@ namespace VelleVio
 
             bool buildHere = true;
 
-            int thisX = mouseToX;
-
             // The snapped pixel position is turned into a cell index by removing the centring
             // margin and dividing by the tile size. The margin is based on realArraySize, not
             // gameWidthArray.
-            int pointX = (thisX - ((GraphicsDevice.Viewport.Width - (xYSizeOfATile * realArraySize)) / 2)) / xYSizeOfATile;
+            int pointX = (mouseToX - ((GraphicsDevice.Viewport.Width - (xYSizeOfATile * realArraySize)) / 2)) / xYSizeOfATile;
             int pointY = (mouseToY - ((GraphicsDevice.Viewport.Height - (xYSizeOfATile * realArraySize)) / 2)) / xYSizeOfATile;
 
             // The start cell is clamped so that the whole footprint stays inside the terrain
@@ -1650,7 +1644,7 @@ namespace VelleVio
             {
                 // The columns are: 0 = building id, 1 = X, 2 = Y, 3 = width, 4 = height. Draw and
                 // CalculateHighScore read them in this layout.
-                buildingPositionInBackground[realAmountofBuildings, 0] = (int)currentSelectedBuilding;
+                buildingPositionInBackground[realAmountofBuildings, 0] = currentSelectedBuilding;
                 buildingPositionInBackground[realAmountofBuildings, 1] = mouseToX;
                 buildingPositionInBackground[realAmountofBuildings, 2] = mouseToY;
                 buildingPositionInBackground[realAmountofBuildings, 3] = width;
@@ -1716,9 +1710,7 @@ namespace VelleVio
             if (ContainorClass.BuildingExistsInContainorArray(currentSelectedBuilding, ref posInArray, containorBuildingCounter, buildingContainorArray))
             {
                 //The value is changeged
-                int value = buildingContainorArray[posInArray, 1];
-                value++;
-                buildingContainorArray[posInArray, 1] = value;
+                buildingContainorArray[posInArray, 1]++;
             }
             else
             {
@@ -1894,12 +1886,7 @@ namespace VelleVio
 
                     spriteBatch.Draw(tempTexture, new Rectangle(posX, posY, posWidth, posHeight), Color.White);
 
-                    bool temp = false;
-                    if (buildingPositionInBackgroundModifierShowing[i, 0] == 1)
-                    {
-                        temp = true;
-                    }
-                    if (temp && isSomethingClicked)
+                    if (buildingPositionInBackgroundModifierShowing[i, 0] == 1 && isSomethingClicked)
                     {
                         int hValueOne = buildingPositionInBackgroundModifierShowing[i, 1];
                         spriteBatch.DrawString(scoreIncreaseOther, hValueOne.ToString(), new Vector2(posX + 2, (posY + 3)), Color.White);
@@ -1965,7 +1952,7 @@ namespace VelleVio
                     for (int i = 1; i <= containorBuildingCounter; i++)
                     {
                         int cBuilding = buildingContainorArray[i - 1, 0];
-                        int subtractValue = (int)buildingContainorArray[i - 1, 1];
+                        int subtractValue = buildingContainorArray[i - 1, 1];
                         Texture2D cTexture = WhichBuilding(cBuilding);
 
                         int cWidth = 0;
@@ -1975,16 +1962,15 @@ namespace VelleVio
 
                         if (cWidth <= cHeight)
                         {
-                            // scale / cHeight is integer division and is done before the cast to
-                            // double, so the factor is a whole number. A footprint larger than
-                            // scale gets a factor of 0.
-                            cWidth = (int)((double)cWidth * (double)(scale / cHeight));
-                            cHeight = (int)((double)cHeight * (double)(scale / cHeight));
+                            // scale / cHeight is integer division, so the factor is a whole number.
+                            // A footprint larger than scale gets a factor of 0.
+                            cWidth = cWidth * (scale / cHeight);
+                            cHeight = cHeight * (scale / cHeight);
                         }
                         else
                         {
-                            cHeight = (int)((double)cHeight * (double)(scale / cWidth));
-                            cWidth = (int)((double)cWidth * (double)(scale / cWidth));
+                            cHeight = cHeight * (scale / cWidth);
+                            cWidth = cWidth * (scale / cWidth);
                         }
 
                         int cPosX = (iterator * i) - (cWidth / 2);
@@ -2102,14 +2088,13 @@ namespace VelleVio
                     spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null);
                     if (isSomethingClicked)
                     {
-                        int drawingIdentifier = currentSelectedBuilding;
-                        Texture2D toDrawTexture = WhichBuilding(drawingIdentifier);
+                        Texture2D toDrawTexture = WhichBuilding(currentSelectedBuilding);
                         int toDrawWidth = 0;
                         int toDrawHeight = 0;
                         // Width and height are passed in swapped slots here and swapped back on
                         // the assignments below. As a result, attachedWidth ends up holding the
                         // first value BuildingSize returns.
-                        DataRetrievalClass.BuildingSize(drawingIdentifier, ref toDrawHeight, ref toDrawWidth, xYSizeOfATile);
+                        DataRetrievalClass.BuildingSize(currentSelectedBuilding, ref toDrawHeight, ref toDrawWidth, xYSizeOfATile);
 
                         toDrawWidth *= scale;
                         toDrawHeight *= scale;
