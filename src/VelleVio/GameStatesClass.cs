@@ -12,7 +12,7 @@ namespace VelleVio
         /// <summary>
         /// The caller's state is overwritten with newGameState and nothing else is changed.
         /// </summary>
-        public static void Resume(GameStates newGameState, ref GameStates myGameState)
+        public static void ChangeState(GameStates newGameState, ref GameStates myGameState)
         {
             myGameState = newGameState;
         }

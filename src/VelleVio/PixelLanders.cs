@@ -455,7 +455,7 @@ namespace VelleVio
                         //Only if nothing is currently selected!
                         if (isSomethingClicked == false)
                         {
-                            GameStatesClass.Resume(GameStates.Paused, ref myGameState);
+                            GameStatesClass.ChangeState(GameStates.Paused, ref myGameState);
                         }
                     }
 
@@ -600,13 +600,13 @@ namespace VelleVio
                 //When the game is over
                 if (containorBuildingCounter == 0 && currentScore < nextHighscore && canGoToNextIsland == false && !isSomethingClicked && myGameState == GameStates.Playing)
                 {
-                    GameStatesClass.Resume(GameStates.GameOver, ref myGameState);
+                    GameStatesClass.ChangeState(GameStates.GameOver, ref myGameState);
 
                     //Saves The data into the file, only when the game is over!
                     endHighscore = (int)currentScore;
                     // The score is written to the highscore file here, once, on the frame the
-                    // state changes to GameOver. The Resume call above changes the state, so this
-                    // branch does not run again on later frames.
+                    // state changes to GameOver. The ChangeState call above changes the state, so
+                    // this branch does not run again on later frames.
                     DataSavingClass.SaveHighScore(currentPlayer, highScoresFilename, specificFolder, endHighscore);
                 }
             }
@@ -616,7 +616,7 @@ namespace VelleVio
                 //Back to the Game
                 if (keyboardState.IsKeyDown(Keys.Escape) && lastKeybordState.IsKeyUp(Keys.Escape) || mouseState.RightButton == ButtonState.Pressed && lastMouseState.RightButton == ButtonState.Released)
                 {
-                    GameStatesClass.Resume(GameStates.Playing, ref myGameState);
+                    GameStatesClass.ChangeState(GameStates.Playing, ref myGameState);
                 }
 
                 //Back to the Menu
@@ -637,7 +637,7 @@ namespace VelleVio
                 {
                     // The guide returns to whichever state it was opened from, which GoToGuide
                     // stores in lastGameState.
-                    GameStatesClass.Resume(lastGameState, ref myGameState);
+                    GameStatesClass.ChangeState(lastGameState, ref myGameState);
                 }
 
                 if (mouseState.LeftButton == ButtonState.Pressed && lastMouseState.LeftButton == ButtonState.Released)
@@ -650,7 +650,7 @@ namespace VelleVio
                 //If we are in the stats Guide
                 if (keyboardState.IsKeyDown(Keys.Escape) && lastKeybordState.IsKeyUp(Keys.Escape) || mouseState.RightButton == ButtonState.Pressed && lastMouseState.RightButton == ButtonState.Released)
                 {
-                    GameStatesClass.Resume(GameStates.Guide, ref myGameState);
+                    GameStatesClass.ChangeState(GameStates.Guide, ref myGameState);
                 }
             }
 
@@ -737,10 +737,10 @@ namespace VelleVio
                     // Dividing the cell position by 9 stretches the noise so nearby cells get
                     // similar values. The result in roughly -1..1 is then scaled to about
                     // -100..100, so it can be compared with the tier thresholds.
-                    double xValue = perlinNoise.Evaluate((double)i / scaleSize, (double)j / scaleSize) * 100;
+                    double noiseValue = perlinNoise.Evaluate((double)i / scaleSize, (double)j / scaleSize) * 100;
 
                     //Saves the calculated perlin noise into the textureArray
-                    backgroundTextureArray[i, j] = ((int)xValue);
+                    backgroundTextureArray[i, j] = ((int)noiseValue);
 
                     //Modifies the background with the main IslandMap
                     backgroundTextureArray[i, j] = backgroundTextureArray[i, j] - mainIslandsMatrix[i, j];
@@ -870,11 +870,11 @@ namespace VelleVio
             }
             if (highscoreButton.Contains(mouseState.X, mouseState.Y))
             {
-                GameStatesClass.Resume(GameStates.Highscore, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.Highscore, ref myGameState);
             }
             if (nameButton.Contains(mouseState.X, mouseState.Y))
             {
-                GameStatesClass.Resume(GameStates.ChangingNickname, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ChangingNickname, ref myGameState);
             }
             if (helpButton.Contains(mouseState.X, mouseState.Y))
             {
@@ -915,82 +915,82 @@ namespace VelleVio
                 // The guide's click areas do not follow id order. Each area maps to the id whose
                 // picture is drawn at that spot in the guide image.
                 buildingToShow = 1;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingTwo.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 2;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingThree.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 3;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingFour.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 4;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingFive.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 9;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingSix.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 11;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingSeven.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 12;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingEight.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 10;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingNine.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 13;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingTen.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 14;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingEleven.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 15;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingTwelve.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 6;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingThirteen.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 7;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingFourteen.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 5;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingFiveteen.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 16;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
             if (buildingSixteen.Contains(mouseState.X, mouseState.Y))
             {
                 buildingToShow = 8;
-                GameStatesClass.Resume(GameStates.ShowBuildingStats, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.ShowBuildingStats, ref myGameState);
             }
 
         }
@@ -1082,7 +1082,7 @@ namespace VelleVio
             Rectangle pauseButton = new Rectangle(1233, 56, 118, 106);
             if (pauseButton.Contains(mouseState.X, mouseState.Y))
             {
-                GameStatesClass.Resume(GameStates.Paused, ref myGameState);
+                GameStatesClass.ChangeState(GameStates.Paused, ref myGameState);
             }
 
         }
@@ -1163,7 +1163,7 @@ namespace VelleVio
         public void GoToGuide()
         {
             lastGameState = myGameState;
-            GameStatesClass.Resume(GameStates.Guide, ref myGameState);
+            GameStatesClass.ChangeState(GameStates.Guide, ref myGameState);
         }
 
         //Fills the container at the lower end up with buildings!
@@ -1567,12 +1567,12 @@ namespace VelleVio
             }
 
             //Can the building be placed?
-            bool doesItIgnoreXY = false;
+            bool onlyOnMountains = false;
             // Building 13 has the opposite terrain rule: it must stand entirely on mountain tiles,
             // meaning the top tier at or above mountainStartValue.
             if (currentSelectedBuilding == 13)
             {
-                doesItIgnoreXY = true;
+                onlyOnMountains = true;
             }
 
             // Each sample is compared with the next one, so every cell in the footprint must be in
@@ -1588,10 +1588,10 @@ namespace VelleVio
                     valueTwo = backgroundAllCurrentPoints[i + 1];
                 }
 
-                valueOne = CheckTestValue(valueOne);
-                valueTwo = CheckTestValue(valueTwo);
+                valueOne = GetTier(valueOne);
+                valueTwo = GetTier(valueTwo);
 
-                if (!doesItIgnoreXY)
+                if (!onlyOnMountains)
                 {
                     // Ordinary buildings cannot stand on water (below secondaryMainStartValue) or
                     // on mountain (at or above mountainStartValue), and the footprint cannot span
@@ -1676,21 +1676,21 @@ namespace VelleVio
         /// bands must stay in step with TileCounter and the terrain drawing in Draw, which use the
         /// same four thresholds.
         /// </summary>
-        public int CheckTestValue(int testValue)
+        public int GetTier(int terrainValue)
         {
-            if (testValue < secondaryMainStartValue)
+            if (terrainValue < secondaryMainStartValue)
             {
                 return 0;
             }
-            else if (testValue < mainStartValue)
+            else if (terrainValue < mainStartValue)
             {
                 return 1;
             }
-            else if (testValue < stoneStartValue)
+            else if (terrainValue < stoneStartValue)
             {
                 return 2;
             }
-            else if (testValue < mountainStartValue)
+            else if (terrainValue < mountainStartValue)
             {
                 return 3;
             }
@@ -1921,10 +1921,10 @@ namespace VelleVio
                 spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null);
 
                 //The compensation
-                int constTemp = 0;
+                int rightPieceShift = 0;
                 if (middleSegments > 0)
                 {
-                    constTemp = -3;
+                    rightPieceShift = -3;
                 }
 
                 spriteBatch.Draw(buildingContainorLeft, new Rectangle(0, 0, partOne, height), Color.Red);
@@ -1932,7 +1932,7 @@ namespace VelleVio
                 {
                     spriteBatch.Draw(buildingContainorMiddle, new Rectangle(partOne + ((i - 1) * partTwo), 0, partTwo + 5, height), Color.Red);
                 }
-                spriteBatch.Draw(buildingContainorRight, new Rectangle((width - partThree) + constTemp, 0, partThree + 10, height), Color.Red);
+                spriteBatch.Draw(buildingContainorRight, new Rectangle((width - partThree) + rightPieceShift, 0, partThree + 10, height), Color.Red);
 
                 spriteBatch.End();
 
@@ -1948,11 +1948,11 @@ namespace VelleVio
                     int scale = (heightContainor / 10) * 8;
                     // The tray icons are spaced evenly. With n stacks, the icon centres sit at
                     // widthContainor · i / (n + 1).
-                    int iterator = widthContainor / (containorBuildingCounter + 1);
+                    int iconSpacing = widthContainor / (containorBuildingCounter + 1);
                     for (int i = 1; i <= containorBuildingCounter; i++)
                     {
                         int cBuilding = buildingContainorArray[i - 1, 0];
-                        int subtractValue = buildingContainorArray[i - 1, 1];
+                        int amountInStack = buildingContainorArray[i - 1, 1];
                         Texture2D cTexture = WhichBuilding(cBuilding);
 
                         int cWidth = 0;
@@ -1973,14 +1973,14 @@ namespace VelleVio
                             cWidth = cWidth * (scale / cWidth);
                         }
 
-                        int cPosX = (iterator * i) - (cWidth / 2);
+                        int cPosX = (iconSpacing * i) - (cWidth / 2);
                         int cPosY = (heightContainor - cHeight) / 2;
 
                         spriteBatch.Draw(cTexture, new Rectangle(cPosX, cPosY, cWidth, cHeight), Color.White);
                         // A number is drawn only for stacks holding more than one building.
-                        if (subtractValue > 1)
+                        if (amountInStack > 1)
                         {
-                            spriteBatch.DrawString(amountOfBuildings, subtractValue.ToString(), new Vector2(cPosX, cPosY), Color.White);
+                            spriteBatch.DrawString(amountOfBuildings, amountInStack.ToString(), new Vector2(cPosX, cPosY), Color.White);
                         }
                     }
                 }
@@ -2119,15 +2119,15 @@ namespace VelleVio
                         positionX = -450;
                     }
 
-                    string temp = "+";
+                    string sign = "+";
                     // A plus sign is added only for positive increases. Zero and negative values
                     // print as they are.
                     if (buildingIncreaseToHighscore <= 0)
                     {
-                        temp = "";
+                        sign = "";
                     }
 
-                    spriteBatch.DrawString(scoreIncrease, temp + buildingIncreaseToHighscore.ToString(), new Vector2((width + positionX) / 2, (height + positionX) / 2), Color.White);
+                    spriteBatch.DrawString(scoreIncrease, sign + buildingIncreaseToHighscore.ToString(), new Vector2((width + positionX) / 2, (height + positionX) / 2), Color.White);
                     spriteBatch.End();
                 }
 
