@@ -1130,7 +1130,6 @@ namespace VelleVio
                 currentScore = 0;
                 nextHighscore = 6;
                 lastHighscore = 0;
-                highscoreCounter = 1;
 
                 continuity = 0;
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace VelleVio.Tests
 {
-    public class JobTests
+    public class GameFlowTests
     {
         [Fact]
         public void StartOpensTheMenuAndWritesTheSaveFiles()
